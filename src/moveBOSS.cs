@@ -31,19 +31,19 @@ public class moveBOSS : NPC
         {
             if (!przylapany1)
             {
-                // A playing player is flagged caught even when near neither computer, but then no
-                // penalty is added.
+                // A playing player is caught only at one of the two side-1 computers.
                 if (P1.play)
                 {
                     if (Vector3.Distance(Comp1.transform.position, Player1.transform.position) <= 4f)
                     {
                         P1.potrzebaProg += 10f;
+                        przylapany1 = true;
                     }
                     else if (Vector3.Distance(Comp3.transform.position, Player1.transform.position) <= 4f)
                     {
                         P1.potrzebaProg += 15f;
+                        przylapany1 = true;
                     }
-                    przylapany1 = true;
                 }
                 // Working at one's own computer is not punished; working at the neighbour's desk
                 // counts as interference.
@@ -63,12 +63,13 @@ public class moveBOSS : NPC
                     if (Vector3.Distance(Comp3.transform.position, Player3.transform.position) <= 4f)
                     {
                         P3.potrzebaProg += 10f;
+                        przylapany3 = true;
                     }
                     else if (Vector3.Distance(Comp1.transform.position, Player3.transform.position) <= 4f)
                     {
                         P3.potrzebaProg += 15f;
+                        przylapany3 = true;
                     }
-                    przylapany3 = true;
                 }
                 if (P3.work)
                 {
@@ -116,8 +117,7 @@ public class moveBOSS : NPC
         }
         else if (n1 == 2)
         {
-            // Here the catch flag is set only inside a distance match, unlike the playing branch
-            // of side 1.
+            // As on side 1, the catch flag is set only inside a distance match.
             if (!przylapany2)
             {
                 if (P2.play)

@@ -103,8 +103,7 @@ public class moveS : NPC
             przyKompie = true;
             czas1 += Time.deltaTime;
             // A player is penalised once per visit if they are 6 or more units from the patroller.
-            // przylapany is never cleared, so after the first catch no later desk penalises anyone
-            // until a new instance starts.
+            // przylapany is cleared when the patroller leaves the desk.
             if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= 6))
             {
                 przylapany = true;
@@ -123,6 +122,7 @@ public class moveS : NPC
             {
                 // Switches the distance target to the next desk's player before walking there.
                 Player = GameObject.Find("Player3");
+                przylapany = false;
                 czas1 = 0;
                 kroki++;
             }
@@ -151,6 +151,7 @@ public class moveS : NPC
             if (czas1 >= 4f)
             {
                 Player = GameObject.Find("Player4");
+                przylapany = false;
                 czas1 = 0;
                 kroki++;
             }
@@ -189,6 +190,7 @@ public class moveS : NPC
             if (czas1 >= 4f)
             {
                 Player = GameObject.Find("Player2");
+                przylapany = false;
                 czas1 = 0;
                 kroki++;
             }
@@ -216,6 +218,8 @@ public class moveS : NPC
             }
             if (czas1 >= 4f)
             {
+                Player = GameObject.Find("Player1");
+                przylapany = false;
                 czas1 = 0;
                 kroki++;
             }

@@ -12,11 +12,11 @@ public static class Sceny
     {
         ["MainMenu"] = () =>
         {
-            Przyciski(Obiekt("Canvas")).AddComponent<MainMenu>();
+            EkranMenu();
             Obiekt("Muzyka").AddComponent<Muzyka>();
         },
-        ["Tworcy"] = () => Przyciski(Obiekt("Canvas")).AddComponent<MainMenu>(),
-        ["Instrukcja"] = () => Przyciski(Obiekt("Canvas")).AddComponent<MainMenu>(),
+        ["Tworcy"] = EkranMenu,
+        ["Instrukcja"] = EkranMenu,
         ["Koniec"] = () =>
         {
             var canvas = Przyciski(Obiekt("Canvas"));
@@ -113,6 +113,8 @@ public static class Sceny
         pasek.AddComponent<Image>();
         return pasek.transform;
     }
+
+    static void EkranMenu() => Przyciski(Obiekt("Canvas")).AddComponent<MainMenu>();
 
     // The buttons' sounds, on the canvas of each menu screen.
     static GameObject Przyciski(GameObject canvas)

@@ -24,6 +24,7 @@ public class LodowkaS : Balans
     {
         IkonaL.SetActive(false);
         IkonaP.SetActive(false);
+        CzyMoznaN = CzyMoznaP = CzyUzytoN = CzyUzytoP = false;
         // First spawns use fixed delays of 15 s and 30 s; every later one is random between 30 and
         // 60 s.
         czasDoPaczk = czasDoPojawieniaPaczkow;

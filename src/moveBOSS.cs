@@ -211,6 +211,7 @@ public class moveBOSS : NPC
     void Start()
     {
         idzie = false;
+        przylapany1 = przylapany2 = przylapany3 = przylapany4 = false;
         // Start position the route returns to in steps 20 and 21 (z -14, x -22).
         pz = -14f;
         px = -22f;

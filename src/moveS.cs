@@ -57,6 +57,7 @@ public class moveS : NPC
         widaR = GameObject.Find("windaR");
         aa = GameObject.Find("Plane");
         przylapany = false;
+        przyKompie = false;
     }
     void Update()
     {

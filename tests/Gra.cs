@@ -19,12 +19,9 @@ static class Gra
         Console.SetError(System.IO.TextWriter.Null);
     }
 
-    // A scene as a fresh start of the game has it: the statics that no script's Start sets are cleared too.
     public static void Wczytaj(string scena)
     {
         Engine.ClearInput();
-        moveBOSS.przylapany1 = moveBOSS.przylapany2 = moveBOSS.przylapany3 = moveBOSS.przylapany4 = false;
-        LodowkaS.CzyMoznaN = LodowkaS.CzyMoznaP = LodowkaS.CzyUzytoN = LodowkaS.CzyUzytoP = moveS.przyKompie = false;
         SceneManager.LoadScene(scena);
         Engine.EndFrame();
     }

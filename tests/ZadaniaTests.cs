@@ -293,6 +293,10 @@ public class ZadaniaTests
         Gra.Kliknij<Koniec>(k => k.Restart());
         Assert.Equal("Scena3", Engine.SceneName);
         Assert.Equal(0, Gra.Gracz(2).gameProgress);
+        // The doughnuts on offer when the last match ended are not on offer again before 15 s.
+        Gra.Postaw("Player1", -13.5f, 13.5f);
+        Gra.Nacisnij("1AButton");
+        Assert.NotEqual(Color.red, Gra.Obraz("Player1 pasZP").color);
         Gra.Wczytaj("Koniec");
         Gra.Kliknij<Koniec>(k => k.Menu());
         Assert.Equal("MainMenu", Engine.SceneName);

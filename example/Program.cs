@@ -63,8 +63,8 @@ if (Engine.QuitRequested)
 // What a button or pointer event does: the public method of the loaded scene's script that has it.
 static void Wywolaj(string metoda)
 {
-    var (skrypt, metodaSkryptu) = Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>())
-        .Select(s => (s, s.GetType().GetMethod(metoda, Type.EmptyTypes))).FirstOrDefault(p => p.Item2 != null);
+    var (skrypt, metodaSkryptu) = Engine.Scripts().Select(s => (s, s.GetType().GetMethod(metoda, Type.EmptyTypes)))
+        .FirstOrDefault(p => p.Item2 != null);
     if (metodaSkryptu == null)
     {
         Console.WriteLine("nothing here has " + metoda);

@@ -135,7 +135,8 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Scripts()
+        // The scripts on the scene's active objects.
+        public static IEnumerable<MonoBehaviour> Scripts()
         {
             return objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>());
         }

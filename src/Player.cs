@@ -287,8 +287,9 @@ public class Player : Balans
     }
 
     /// <summary>
-    /// Sabotage at a rival's desk, allowed only while that rival is more than 4 units from it. Each
-    /// completed czasdodawaniaBUGA of timer raises the rival's required work by 20.
+    /// Sabotage at a rival's desk, allowed only while that rival is more than 4 units from it, and
+    /// time held while it is not allowed does not count. Each completed czasdodawaniaBUGA of timer
+    /// raises the rival's required work by 20.
     /// </summary>
     private void DBug(ref Player Px)
     {
@@ -314,13 +315,15 @@ public class Player : Balans
                 Px.potrzebaProg += 20;
             }
         }
+        else
+            timerW = 0;
     }
 
 
     /// <summary>
-    /// Code theft needs the rival to have at least 20 work and be away from the desk. Each 4
-    /// seconds of play timer moves 20 work to this player, though the rival's progress is not
-    /// reduced, and raises the rival's threshold by 5.
+    /// Code theft needs the rival to have at least 20 work and be away from the desk, and time held
+    /// while either is missing does not count. Each 4 seconds of play timer moves 20 work to this
+    /// player, though the rival's progress is not reduced, and raises the rival's threshold by 5.
     /// </summary>
     private void KKodu(ref Player Px)
     {
@@ -346,6 +349,8 @@ public class Player : Balans
                 Px.potrzebaProg += 5;
             }
         }
+        else
+            timerP = 0;
     }
 
     /// <summary>

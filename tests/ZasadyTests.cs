@@ -49,13 +49,20 @@ public class ZasadyTests
         var p3 = Gra.Gracz(3);
         p3.workProgress = 40;
         Gra.Postaw("Player1", -2.2f, -3);
-        Gra.Trzymaj("1AButton", 3);
-        Gra.Trzymaj("1BButton", 3);
+        // Time held while the rival is there counts for nothing once the rival walks away.
+        foreach (var przycisk in new[] { "1AButton", "1BButton" })
+        {
+            Gra.Postaw("Player3", -2.2f, 2);
+            Engine.SetButton(przycisk, true);
+            Engine.Run(4);
+            Gra.Postaw("Player3", 5, 5);
+            Engine.Frame();
+            Engine.SetButton(przycisk, false);
+        }
         Assert.Equal(75, p3.potrzebaProg);
         Assert.Equal(0, Gra.Gracz(1).workProgress);
 
         p3.workProgress = 19;
-        Gra.Postaw("Player3", 5, 5);
         Gra.Trzymaj("1BButton", 3);
         Assert.Equal(75, p3.potrzebaProg);
         Assert.Equal(0, Gra.Gracz(1).workProgress);

@@ -30,9 +30,7 @@ public class MoveP2 : Player
         Silny.SetActive(false);
         Zmeczony.SetActive(false);
         Padniety.SetActive(false);
-        // Same value as poczatkowaPotrzebaPROGRAMOWANIA, but written as a literal, so changing the
-        // constant does not affect player 2.
-        potrzebaProg = 75f;
+        potrzebaProg = poczatkowaPotrzebaPROGRAMOWANIA;
     }
 
     // Update is called once per frame

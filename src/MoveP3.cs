@@ -31,7 +31,7 @@ public class MoveP3 : Player
         PasGBoostP.SetActive(false);
         PasGBoostG.SetActive(false);
         // Set after the fields above, so this player's threshold is always 75 at start.
-        potrzebaProg = 75;
+        potrzebaProg = poczatkowaPotrzebaPROGRAMOWANIA;
     }
     void Update()
     {
@@ -50,26 +50,26 @@ public class MoveP3 : Player
         // diagonal movement moves about 1.41 times faster than straight movement.
         if (Input.GetAxis("3LJHorizontal") != 0 && Input.GetAxis("3LJHorizontal") > 0.2)
         {
-            t.position += new Vector3(1, 0, 0) * 10 * Time.deltaTime;
+            t.position += new Vector3(1, 0, 0) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             prawo = true;
         }
         if (Input.GetAxis("3LJHorizontal") != 0 && Input.GetAxis("3LJHorizontal") < -0.2)
         {
-            t.position += new Vector3(-1, 0, 0) * 10 * Time.deltaTime;
+            t.position += new Vector3(-1, 0, 0) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             lewo = true;
         }
         if (Input.GetAxis("3LJVertical") != 0 && Input.GetAxis("3LJVertical") > 0.2)
         {
             // Positive vertical axis moves toward -z, so stick "down" means screen-down.
-            t.position += new Vector3(0, 0, -1) * 10 * Time.deltaTime;
+            t.position += new Vector3(0, 0, -1) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             dol = true;
         }
         if (Input.GetAxis("3LJVertical") != 0 && Input.GetAxis("3LJVertical") < -0.2)
         {
-            t.position += new Vector3(0, 0, 1) * 10 * Time.deltaTime;
+            t.position += new Vector3(0, 0, 1) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             gora = true;
         }

@@ -31,7 +31,7 @@ public class MoveP4 : Player
         Padniety.SetActive(false);
         PasGBoostP.SetActive(false);
         PasGBoostG.SetActive(false);
-        potrzebaProg = 75;
+        potrzebaProg = poczatkowaPotrzebaPROGRAMOWANIA;
     }
     void Update()
     {
@@ -47,25 +47,25 @@ public class MoveP4 : Player
         // second.
         if (Input.GetAxis("4LJHorizontal") != 0 && Input.GetAxis("4LJHorizontal") > 0.2)
         {
-            t.position += new Vector3(1, 0, 0) * 10 * Time.deltaTime;
+            t.position += new Vector3(1, 0, 0) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             prawo = true;
         }
         if (Input.GetAxis("4LJHorizontal") != 0 && Input.GetAxis("4LJHorizontal") < -0.2)
         {
-            t.position += new Vector3(-1, 0, 0) * 10 * Time.deltaTime;
+            t.position += new Vector3(-1, 0, 0) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             lewo = true;
         }
         if (Input.GetAxis("4LJVertical") != 0 && Input.GetAxis("4LJVertical") > 0.2)
         {
-            t.position += new Vector3(0, 0, -1) * 10 * Time.deltaTime;
+            t.position += new Vector3(0, 0, -1) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             dol = true;
         }
         if (Input.GetAxis("4LJVertical") != 0 && Input.GetAxis("4LJVertical") < -0.2)
         {
-            t.position += new Vector3(0, 0, 1) * 10 * Time.deltaTime;
+            t.position += new Vector3(0, 0, 1) * predkoscGRACZ * Time.deltaTime;
             czyidzie = true;
             gora = true;
 
@@ -135,7 +135,7 @@ public class MoveP4 : Player
         else
         {
             Gra(false, 4);
-            play = false; ;
+            play = false;
         }
     }
 }

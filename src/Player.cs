@@ -35,7 +35,7 @@ public class Player : Balans
     protected int TrybZmeczenia = 3;
     private float MnoznikAktywnosci;
     
-    public float potrzebaProg = 75;
+    public float potrzebaProg = poczatkowaPotrzebaPROGRAMOWANIA;
     
 
     public float czasBP = 0;
@@ -82,7 +82,7 @@ public class Player : Balans
             PasGBoostP.SetActive(true);
             czasBP += Time.deltaTime;
 
-            if (czyBoostP == 1.5f)
+            if (czyBoostP == boostPACZKOW)
             {
                 pasZP.GetComponent<Image>().color = Color.red;
             }
@@ -91,9 +91,9 @@ public class Player : Balans
                 pasZP.GetComponent<Image>().color = Color.yellow;
             }
 
-            pasZP.GetComponent<Image>().fillAmount = 1 - czasBP / 20;
+            pasZP.GetComponent<Image>().fillAmount = 1 - czasBP / czasBoost;
 
-            if (czasBP > 20)
+            if (czasBP > czasBoost)
             {
                 czyBoostP = 0;
                 PasGBoostP.SetActive(false);
@@ -106,7 +106,7 @@ public class Player : Balans
             PasGBoostG.SetActive(true);
             czasBG += Time.deltaTime;
 
-            if (czyBoostG == 1.5f)
+            if (czyBoostG == boostLDOWKI)
             {
                 pasZG.GetComponent<Image>().color = Color.red;
             }
@@ -115,9 +115,9 @@ public class Player : Balans
                 pasZG.GetComponent<Image>().color = Color.yellow;
             }
 
-            pasZG.GetComponent<Image>().fillAmount = 1 - czasBG / 20;
+            pasZG.GetComponent<Image>().fillAmount = 1 - czasBG / czasBoost;
 
-            if (czasBG > 20)
+            if (czasBG > czasBoost)
             {
                 czyBoostG = 0;
                 PasGBoostG.SetActive(false);
@@ -132,7 +132,7 @@ public class Player : Balans
     /// </summary>
     protected bool Boosty(ref float timer)
     {
-        if (Vector3.Distance(Ekspres.transform.position, Gracz.transform.position) <= 4)
+        if (Vector3.Distance(Ekspres.transform.position, Gracz.transform.position) <= dystansAktywnosci)
         {
             if (EkspresBar.czyZaparzona)
             {
@@ -148,11 +148,11 @@ public class Player : Balans
 
                 // A running boost is not overwritten, so a fridge 1.5 keeps its value. The timer
                 // still restarts below, which extends whichever boost is active.
-                if (czasBG >= 20 || czasBG == 0)
+                if (czasBG >= czasBoost || czasBG == 0)
                 {
                     czyBoostG = 1f;
                 }
-                if (czasBP >= 20 || czasBP == 0)
+                if (czasBP >= czasBoost || czasBP == 0)
                 {
                     czyBoostP = 1f;
                 }
@@ -169,7 +169,7 @@ public class Player : Balans
             return true;
         }
 
-        if (Vector3.Distance(kanpa.transform.position, Gracz.transform.position) <= 4)
+        if (Vector3.Distance(kanpa.transform.position, Gracz.transform.position) <= dystansAktywnosci)
         {
             AktywnyPasek = true;
             // The sofa borrows the caller's work or play timer. A full rest takes 3 seconds at
@@ -177,9 +177,9 @@ public class Player : Balans
             timer += Time.deltaTime * MnoznikAktywnosci;
 
             pasGKanapa.SetActive(true);
-            pKanapa.GetComponent<Image>().fillAmount = timer / 3;
+            pKanapa.GetComponent<Image>().fillAmount = timer / czasOdpoczynku;
 
-            if (timer >= 3)
+            if (timer >= czasOdpoczynku)
             {
                 timer = 0;
                 TrybZmeczenia = 3;
@@ -191,22 +191,22 @@ public class Player : Balans
             return true;
         }
 
-        if (Vector3.Distance(Stolik.transform.position, Gracz.transform.position) <= 4)
+        if (Vector3.Distance(Stolik.transform.position, Gracz.transform.position) <= dystansAktywnosci)
         {
             if (LodowkaS.CzyMoznaP)
             {
-                czyBoostP = 1.5f;
+                czyBoostP = boostPACZKOW;
                 LodowkaS.CzyUzytoP = true;
                 czasBP = 0;
             }
             return true;
         }
 
-        if (Vector3.Distance(Lodowka.transform.position, Gracz.transform.position) <= 4)
+        if (Vector3.Distance(Lodowka.transform.position, Gracz.transform.position) <= dystansAktywnosci)
         {
             if (LodowkaS.CzyMoznaN)
             {
-                czyBoostG = 1.5f;
+                czyBoostG = boostLDOWKI;
                 LodowkaS.CzyUzytoN = true;
                 czasBG = 0;
             }
@@ -236,7 +236,7 @@ public class Player : Balans
 
         if (TrybZmeczenia == 3)
         {
-            MnoznikAktywnosci = 1.5f;
+            MnoznikAktywnosci = mnoznikStanuSilnego;
 
             Silny.SetActive(true);
             Zmeczony.SetActive(false);
@@ -244,7 +244,7 @@ public class Player : Balans
         }
         else if (TrybZmeczenia == 2)
         {
-            MnoznikAktywnosci = 1f;
+            MnoznikAktywnosci = mnoznikStanuZmeczonego;
 
             Silny.SetActive(false);
             Zmeczony.SetActive(true);
@@ -254,7 +254,7 @@ public class Player : Balans
         {
             if (TrybZmeczenia == 1)
             {
-                MnoznikAktywnosci = 0.5f;
+                MnoznikAktywnosci = mnoznikStanuPadnietego;
             }
             else
             {
@@ -280,7 +280,7 @@ public class Player : Balans
             jobBar.zielony();
         jobBar.SetSize(workProgress / (potrzebaProg));
         gameBar.SetSize(gameProgress / 100);
-        wynik = 75 + (gameProgress * 3 + (workProgress-potrzebaProg));
+        wynik = poczatkowaPotrzebaPROGRAMOWANIA + (gameProgress * 3 + (workProgress-potrzebaProg));
         if (workProgress < potrzebaProg)
             wynik /= 2;
         wynikText.text = wynik.ToString();
@@ -296,7 +296,7 @@ public class Player : Balans
             // Remembered so that stopping work can clear the rival's bar flag.
             x = Px;
         
-        if (Vector3.Distance(Px.Comp.transform.position, Px.Gracz.transform.position) > 4)
+        if (Vector3.Distance(Px.Comp.transform.position, Px.Gracz.transform.position) > dystansAktywnosci)
         {
 
             Px.AktywnyPasek = true;
@@ -312,7 +312,7 @@ public class Player : Balans
             if (timerW >= czasdodawaniaBUGA)
             {
                 timerW = 0;
-                Px.potrzebaProg += 20;
+                Px.potrzebaProg += dodanieBUGA;
             }
         }
         else
@@ -331,7 +331,7 @@ public class Player : Balans
 
         
 
-        if (Px.workProgress >= 20 && Vector3.Distance(Px.Comp.transform.position, Px.Gracz.transform.position) > 4)
+        if (Px.workProgress >= kradziezKODUdodanieProgresu && Vector3.Distance(Px.Comp.transform.position, Px.Gracz.transform.position) > dystansAktywnosci)
         {
             Debug.Log("KRA stn1");
 
@@ -340,13 +340,13 @@ public class Player : Balans
             Px.kra.SetActive(true);
             Px.Bug.SetActive(false);
             Px.pasG.SetActive(true);
-            Px.LoadingBar.GetComponent<Image>().fillAmount = timerP / 4;
+            Px.LoadingBar.GetComponent<Image>().fillAmount = timerP / czasKradziezyKODU;
 
-            if (timerP >= 4)
+            if (timerP >= czasKradziezyKODU)
             {
                 timerP = 0;
-                workProgress += 20;
-                Px.potrzebaProg += 5;
+                workProgress += kradziezKODUdodanieProgresu;
+                Px.potrzebaProg += kradziezKODUdodaniePracy;
             }
         }
         else
@@ -364,7 +364,7 @@ public class Player : Balans
             if (Boosty(ref timerW)) return;
             else
             {
-                if (Vector3.Distance(Comp.transform.position, Gracz.transform.position) <= 4)
+                if (Vector3.Distance(Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     // Desk activity drains energy at a fixed rate, while progress speed scales
                     // with the tiredness multiplier.
@@ -376,9 +376,9 @@ public class Player : Balans
                     kra.SetActive(false);
                     Bug.SetActive(false);
                     Pro.SetActive(true);
-                    LoadingBar.GetComponent<Image>().fillAmount = timerW / 1;
+                    LoadingBar.GetComponent<Image>().fillAmount = timerW / czasDodawaniaPtkPROGRAMOWANIA;
 
-                    if (timerW >= 1)
+                    if (timerW >= czasDodawaniaPtkPROGRAMOWANIA)
                     {
                         timerW = 0;
 
@@ -386,7 +386,7 @@ public class Player : Balans
                         // for example 74 + 1 + 1.5*1.5 = 77.25.
                         if (workProgress < potrzebaProg)
                         {
-                            workProgress = workProgress + 1f + czyBoostP * 1.5f;
+                            workProgress = workProgress + szybkoscPROGRAMOWANIA + czyBoostP * boostPROGRAMOWANIE;
                         }
 
 
@@ -395,7 +395,7 @@ public class Player : Balans
                         return;
                     }
                 }
-                else if (player != 1 && Vector3.Distance(P1.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 1 && Vector3.Distance(P1.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerW += Time.deltaTime * MnoznikAktywnosci;
@@ -403,7 +403,7 @@ public class Player : Balans
                     DBug(ref P1);
                     return;
                 }
-                else if (player != 2 && Vector3.Distance(P2.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 2 && Vector3.Distance(P2.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerW += Time.deltaTime * MnoznikAktywnosci;
@@ -411,7 +411,7 @@ public class Player : Balans
                     DBug(ref P2);
                     return;
                 }
-                else if (player != 3 && Vector3.Distance(P3.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 3 && Vector3.Distance(P3.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerW += Time.deltaTime * MnoznikAktywnosci;
@@ -419,7 +419,7 @@ public class Player : Balans
                     DBug(ref P3);
                     return;
                 }
-                else if (player != 4 && Vector3.Distance(P4.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 4 && Vector3.Distance(P4.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerW += Time.deltaTime * MnoznikAktywnosci;
@@ -469,7 +469,7 @@ public class Player : Balans
             if (Boosty(ref timerP)) return;
             else
             {
-                if (Vector3.Distance(Comp.transform.position, Gracz.transform.position) <= 4)
+                if (Vector3.Distance(Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerP += Time.deltaTime * MnoznikAktywnosci;
@@ -480,39 +480,39 @@ public class Player : Balans
                     Game.SetActive(true);
 
                     pasG.SetActive(true);
-                    LoadingBar.GetComponent<Image>().fillAmount = timerP / 2;
+                    LoadingBar.GetComponent<Image>().fillAmount = timerP / czasLvlGRY;
 
-                    if (timerP >= 2)
+                    if (timerP >= czasLvlGRY)
                     {
                         timerP = 0;
-                        gameProgress = gameProgress + 1f + czyBoostG * 1.5f;
+                        gameProgress = gameProgress + szybkoscGRANIA + czyBoostG * boostGRANIE;
 
                         gameBar.SetSize(gameProgress / 100);
                         return;
                     }
                 }
-                else if (player != 1 && Vector3.Distance(P1.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 1 && Vector3.Distance(P1.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerP += Time.deltaTime * MnoznikAktywnosci;
                     KKodu(ref P1);
                     return;
                 }
-                else if (player != 2 && Vector3.Distance(P2.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 2 && Vector3.Distance(P2.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerP += Time.deltaTime * MnoznikAktywnosci;
                     KKodu(ref P2);
                     return;
                 }
-                else if (player != 3 && Vector3.Distance(P3.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 3 && Vector3.Distance(P3.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerP += Time.deltaTime * MnoznikAktywnosci;
                     KKodu(ref P3);
                     return;
                 }
-                else if (player != 4 && Vector3.Distance(P4.Comp.transform.position, Gracz.transform.position) <= 4)
+                else if (player != 4 && Vector3.Distance(P4.Comp.transform.position, Gracz.transform.position) <= dystansAktywnosci)
                 {
                     Czaszmeczenia -= mnoznikCzasuZmecznia * Time.deltaTime;
                     timerP += Time.deltaTime * MnoznikAktywnosci;

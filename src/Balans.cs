@@ -37,7 +37,7 @@ public class Balans : MonoBehaviour
     protected const float preddkoscSWIATLA = 0.5f;
     protected const float poczatkowaPotrzebaPROGRAMOWANIA = 75f;
     /// <summary>
-    /// Players within this distance count as at a device, matching the 4f literals moveBOSS uses.
+    /// Players within this distance count as at a device.
     /// </summary>
     protected const float dystansAktywnosci = 4f;
     protected const float dodanieBUGA = 20f;

@@ -34,14 +34,14 @@ public class moveBOSS : NPC
                 // A playing player is caught only at one of the two side-1 computers.
                 if (P1.play)
                 {
-                    if (Vector3.Distance(Comp1.transform.position, Player1.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp1.transform.position, Player1.transform.position) <= dystansAktywnosci)
                     {
-                        P1.potrzebaProg += 10f;
+                        P1.potrzebaProg += karaZaGranie;
                         przylapany1 = true;
                     }
-                    else if (Vector3.Distance(Comp3.transform.position, Player1.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp3.transform.position, Player1.transform.position) <= dystansAktywnosci)
                     {
-                        P1.potrzebaProg += 15f;
+                        P1.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany1 = true;
                     }
                 }
@@ -49,10 +49,10 @@ public class moveBOSS : NPC
                 // counts as interference.
                 if (P1.work)
                 {
-                    if (Vector3.Distance(Comp3.transform.position, Player1.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp3.transform.position, Player1.transform.position) <= dystansAktywnosci)
                     {
                         przylapany1 = true;
-                        P1.potrzebaProg += 15f;
+                        P1.potrzebaProg += karaZaPrzeszkadzanie;
                     }
                 }
             }
@@ -60,23 +60,23 @@ public class moveBOSS : NPC
             {
                 if (P3.play)
                 {
-                    if (Vector3.Distance(Comp3.transform.position, Player3.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp3.transform.position, Player3.transform.position) <= dystansAktywnosci)
                     {
-                        P3.potrzebaProg += 10f;
+                        P3.potrzebaProg += karaZaGranie;
                         przylapany3 = true;
                     }
-                    else if (Vector3.Distance(Comp1.transform.position, Player3.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp1.transform.position, Player3.transform.position) <= dystansAktywnosci)
                     {
-                        P3.potrzebaProg += 15f;
+                        P3.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany3 = true;
                     }
                 }
                 if (P3.work)
                 {
-                    if (Vector3.Distance(Comp1.transform.position, Player3.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp1.transform.position, Player3.transform.position) <= dystansAktywnosci)
                     {
                         przylapany3 = true;
-                        P3.potrzebaProg += 15f;
+                        P3.potrzebaProg += karaZaPrzeszkadzanie;
                     }
                 }
             }
@@ -86,14 +86,14 @@ public class moveBOSS : NPC
             {
                 if (!przylapany2)
                 {
-                    if (Vector3.Distance(Comp1.transform.position, Player2.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp1.transform.position, Player2.transform.position) <= dystansAktywnosci)
                     {
-                        P2.potrzebaProg += 15f;
+                        P2.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany2 = true;
                     }
-                    else if (Vector3.Distance(Comp3.transform.position, Player2.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp3.transform.position, Player2.transform.position) <= dystansAktywnosci)
                     {
-                        P2.potrzebaProg += 15f;
+                        P2.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany2 = true;
                     }
                 }
@@ -102,14 +102,14 @@ public class moveBOSS : NPC
             {
                 if (!przylapany4)
                 {
-                    if (Vector3.Distance(Comp1.transform.position, Player4.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp1.transform.position, Player4.transform.position) <= dystansAktywnosci)
                     {
-                        P4.potrzebaProg += 15f;
+                        P4.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany4 = true;
                     }
-                    else if (Vector3.Distance(Comp3.transform.position, Player4.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp3.transform.position, Player4.transform.position) <= dystansAktywnosci)
                     {
-                        P4.potrzebaProg += 15f;
+                        P4.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany4 = true;
                     }
                 }
@@ -122,23 +122,23 @@ public class moveBOSS : NPC
             {
                 if (P2.play)
                 {
-                    if (Vector3.Distance(Comp2.transform.position, Player2.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp2.transform.position, Player2.transform.position) <= dystansAktywnosci)
                     {
-                        P2.potrzebaProg += 10f;
+                        P2.potrzebaProg += karaZaGranie;
                         przylapany2 = true;
                     }
-                    else if (Vector3.Distance(Comp4.transform.position, Player2.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp4.transform.position, Player2.transform.position) <= dystansAktywnosci)
                     {
-                        P2.potrzebaProg += 15f;
+                        P2.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany2 = true;
                     }
                 }
                 if (P2.work)
                 {
-                    if (Vector3.Distance(Comp4.transform.position, Player2.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp4.transform.position, Player2.transform.position) <= dystansAktywnosci)
                     {
                         przylapany2 = true;
-                        P2.potrzebaProg += 15f;
+                        P2.potrzebaProg += karaZaPrzeszkadzanie;
                     }
                 }
             }
@@ -146,23 +146,23 @@ public class moveBOSS : NPC
             {
                 if (P4.play)
                 {
-                    if (Vector3.Distance(Comp4.transform.position, Player4.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp4.transform.position, Player4.transform.position) <= dystansAktywnosci)
                     {
-                        P4.potrzebaProg += 10f;
+                        P4.potrzebaProg += karaZaGranie;
                         przylapany4 = true;
                     }
-                    else if (Vector3.Distance(Comp2.transform.position, Player4.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp2.transform.position, Player4.transform.position) <= dystansAktywnosci)
                     {
-                        P4.potrzebaProg += 15f;
+                        P4.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany4 = true;
                     }
                 }
                 if (P4.work)
                 {
-                    if (Vector3.Distance(Comp2.transform.position, Player4.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp2.transform.position, Player4.transform.position) <= dystansAktywnosci)
                     {
                         przylapany4 = true;
-                        P4.potrzebaProg += 15f;
+                        P4.potrzebaProg += karaZaPrzeszkadzanie;
                     }
                 }
             }
@@ -172,14 +172,14 @@ public class moveBOSS : NPC
             {
                 if (!przylapany1)
                 {
-                    if (Vector3.Distance(Comp2.transform.position, Player1.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp2.transform.position, Player1.transform.position) <= dystansAktywnosci)
                     {
-                        P1.potrzebaProg += 15f;
+                        P1.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany1 = true;
                     }
-                    else if (Vector3.Distance(Comp4.transform.position, Player1.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp4.transform.position, Player1.transform.position) <= dystansAktywnosci)
                     {
-                        P1.potrzebaProg += 15f;
+                        P1.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany1 = true;
                     }
                 }
@@ -188,14 +188,14 @@ public class moveBOSS : NPC
             {
                 if (!przylapany3)
                 {
-                    if (Vector3.Distance(Comp2.transform.position, Player3.transform.position) <= 4f)
+                    if (Vector3.Distance(Comp2.transform.position, Player3.transform.position) <= dystansAktywnosci)
                     {
-                        P3.potrzebaProg += 15f;
+                        P3.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany3 = true;
                     }
-                    else if (Vector3.Distance(Comp4.transform.position, Player3.transform.position) <= 4f)
+                    else if (Vector3.Distance(Comp4.transform.position, Player3.transform.position) <= dystansAktywnosci)
                     {
-                        P3.potrzebaProg += 15f;
+                        P3.potrzebaProg += karaZaPrzeszkadzanie;
                         przylapany3 = true;
                     }
                 }
@@ -237,7 +237,7 @@ public class moveBOSS : NPC
         {
             idzie = false;
             czas1 += Time.deltaTime;
-            if (czas1 >= 10f)
+            if (czas1 >= oczekiwanieBOSSA)
             {
                 T = true;
             } 
@@ -263,7 +263,7 @@ public class moveBOSS : NPC
                 {
                     idzie = false;
                     sleep += Time.deltaTime;
-                    if (sleep >= 3f)
+                    if (sleep >= czasPostojuBossaPoWykryciu)
                     {
                         przylapany1 = false;
                         przylapany2 = false;
@@ -298,7 +298,7 @@ public class moveBOSS : NPC
                 {
                     idzie = false;
                     sleep += Time.deltaTime;
-                    if (sleep >= 3f)
+                    if (sleep >= czasPostojuBossaPoWykryciu)
                     {
                         przylapany1 = false;
                         przylapany2 = false;
@@ -331,7 +331,7 @@ public class moveBOSS : NPC
                 {
                     idzie = false;
                     sleep += Time.deltaTime;
-                    if (sleep >= 3f)
+                    if (sleep >= czasPostojuBossaPoWykryciu)
                     {
                         przylapany1 = false;
                         przylapany2 = false;
@@ -365,7 +365,7 @@ public class moveBOSS : NPC
                 {
                     idzie = false;
                     sleep += Time.deltaTime;
-                    if (sleep >= 3f)
+                    if (sleep >= czasPostojuBossaPoWykryciu)
                     {
                         przylapany1 = false;
                         przylapany2 = false;
@@ -397,7 +397,7 @@ public class moveBOSS : NPC
                 {
                     idzie = false;
                     sleep += Time.deltaTime;
-                    if (sleep >= 3f)
+                    if (sleep >= czasPostojuBossaPoWykryciu)
                     {
                         przylapany1 = false;
                         przylapany2 = false;

@@ -66,7 +66,7 @@ public class moveS : NPC
         if (T==false && kroki == 1)
         {
             czas1 += Time.deltaTime;
-            if (czas1 >= 20)
+            if (czas1 >= czasDoSPRZATACZKI)
             {
                 T = true;
                 winda1 = true;
@@ -105,21 +105,21 @@ public class moveS : NPC
             czas1 += Time.deltaTime;
             // A player is penalised once per visit if they are 6 or more units from the patroller.
             // przylapany is cleared when the patroller leaves the desk.
-            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= 6))
+            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= graczOdSprzataczki))
             {
                 przylapany = true;
                 // Subtracts 25 but never goes below 0. For example, 40 becomes 15, and 20 becomes
                 // 0.
-                if (P1.workProgress <=25)
+                if (P1.workProgress <= odjeciePtkPrzezSPRZATACZKE)
                 {
                     P1.workProgress = 0;
                 }
                 else
                 {
-                    P1.workProgress -= 25;
+                    P1.workProgress -= odjeciePtkPrzezSPRZATACZKE;
                 }
             }
-            if (czas1 >= 4f)
+            if (czas1 >= czasSprzataczkiPrzyCompGRACZA)
             {
                 // Switches the distance target to the next desk's player before walking there.
                 Player = GameObject.Find("Player3");
@@ -137,19 +137,19 @@ public class moveS : NPC
         {
             przyKompie = true;
             czas1 += Time.deltaTime;
-            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= 6))
+            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= graczOdSprzataczki))
             {
                 przylapany = true;
-                if (P3.workProgress <= 25)
+                if (P3.workProgress <= odjeciePtkPrzezSPRZATACZKE)
                 {
                     P3.workProgress = 0;
                 }
                 else
                 {
-                    P3.workProgress -= 25;
+                    P3.workProgress -= odjeciePtkPrzezSPRZATACZKE;
                 }
             }
-            if (czas1 >= 4f)
+            if (czas1 >= czasSprzataczkiPrzyCompGRACZA)
             {
                 Player = GameObject.Find("Player4");
                 przylapany = false;
@@ -176,19 +176,19 @@ public class moveS : NPC
         {
             przyKompie = true;
             czas1 += Time.deltaTime;
-            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= 6))
+            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= graczOdSprzataczki))
             {
                 przylapany = true;
-                if (P4.workProgress <= 25)
+                if (P4.workProgress <= odjeciePtkPrzezSPRZATACZKE)
                 {
                     P4.workProgress = 0;
                 }
                 else
                 {
-                    P4.workProgress -= 25;
+                    P4.workProgress -= odjeciePtkPrzezSPRZATACZKE;
                 }
             }
-            if (czas1 >= 4f)
+            if (czas1 >= czasSprzataczkiPrzyCompGRACZA)
             {
                 Player = GameObject.Find("Player2");
                 przylapany = false;
@@ -205,19 +205,19 @@ public class moveS : NPC
         {
             przyKompie = true;
             czas1 += Time.deltaTime;
-            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= 6))
+            if (!przylapany && (Vector3.Distance(Sprza.transform.position, Player.transform.position) >= graczOdSprzataczki))
             {
                 przylapany = true;
-                if (P2.workProgress <= 25)
+                if (P2.workProgress <= odjeciePtkPrzezSPRZATACZKE)
                 {
                     P2.workProgress = 0;
                 }
                 else
                 {
-                    P2.workProgress -= 25;
+                    P2.workProgress -= odjeciePtkPrzezSPRZATACZKE;
                 }
             }
-            if (czas1 >= 4f)
+            if (czas1 >= czasSprzataczkiPrzyCompGRACZA)
             {
                 Player = GameObject.Find("Player1");
                 przylapany = false;

@@ -23,9 +23,8 @@ public class EkspresBar : Balans
     // Update is called once per frame
     public void Update()
     {
-        // Bar fraction uses a hardcoded 5 seconds, while completion uses czasParzeniaKAWY; both
-        // are currently 5. E.g. 2.5 s gives pas 0.5.
-        float pas = (1 - (float)(ActiveTime / 5));
+        // The bar fills over czasParzeniaKAWY; e.g. 2.5 s of 5 gives pas 0.5.
+        float pas = (1 - ActiveTime / czasParzeniaKAWY);
         if(czyZaparzona)
         {
             // Once brewed the bar is shown full, since Lerp(1, 0, 0) is 1.

@@ -24,9 +24,9 @@ public class Stoper : Balans
     {
         // Time.timeSinceLevelLoad restarts with each scene load, so every match gets a fresh
         // 240-second clock.
-        Minutnik.GetComponent<Image>().fillAmount = 1-Time.timeSinceLevelLoad/240;
-        t.eulerAngles = new Vector3(0, 0, Time.timeSinceLevelLoad/240 * 360);
-        if (Time.timeSinceLevelLoad >= 240)
+        Minutnik.GetComponent<Image>().fillAmount = 1-Time.timeSinceLevelLoad/czasDoZakonczeniaGRY;
+        t.eulerAngles = new Vector3(0, 0, Time.timeSinceLevelLoad/czasDoZakonczeniaGRY * 360);
+        if (Time.timeSinceLevelLoad >= czasDoZakonczeniaGRY)
         {
             // Scores are copied into statics before the load, because the player objects are
             // destroyed with the scene.

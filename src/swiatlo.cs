@@ -12,6 +12,6 @@ public class swiatlo : Balans
     void Update()
     {
         // A slow, frame-rate-independent rotation of half a degree per second.
-        transform.Rotate(Vector3.right * 0.5f* -Time.deltaTime);
+        transform.Rotate(Vector3.right * preddkoscSWIATLA * -Time.deltaTime);
     }
 }

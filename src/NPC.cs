@@ -11,22 +11,22 @@ public class NPC : Balans
     /// </summary>
     protected float px = -22, pz = -14;
     [SerializeField]  protected GameObject aa;
-    protected bool rotacja = true, T=false;
+    protected bool rotacja = true, czyOdczekano=false;
     protected int kroki = 1;
     protected float czas1 = 0;
     protected Transform t;
     protected float sleep;
 
     /// <summary>
-    /// Moves one leg toward kolejnaZemienna along x ('x') or z (any other char) at 10 units/s. When
+    /// Moves one leg toward cel along x ('x') or z (any other char) at 10 units/s. When
     /// the target is passed, it records the new corner, advances kroki and re-arms rotacja, so the
     /// caller's step switch moves on.
     /// </summary>
-    protected void ruch(char zCZYx, float kolejnaZemienna)
+    protected void ruch(char zCZYx, float cel)
     {
         if (zCZYx == 'x')
         {
-            if (kolejnaZemienna > px)
+            if (cel > px)
             {
                 // Facing is set once per leg, relative to aa's rotation. +90 faces +x, -90 faces
                 // -x, 0 faces +z, 180 faces -z.
@@ -38,7 +38,7 @@ public class NPC : Balans
                 }
                 // Arrival is detected by overshoot, so the final position can pass the target by
                 // up to one frame's step.
-                if (t.position.x <= kolejnaZemienna)
+                if (t.position.x <= cel)
                 {
                     t.position += new Vector3(1, 0, 0) * 10 * Time.deltaTime;
                     // Pulls the off-axis coordinate back to within ±0.5 of the previous corner.
@@ -56,7 +56,7 @@ public class NPC : Balans
                 {
                     // Stores the target rather than the actual position, so later drift correction
                     // aims at the intended corner.
-                    px = kolejnaZemienna;
+                    px = cel;
                     kroki++;
                     rotacja = true;
                 }
@@ -69,7 +69,7 @@ public class NPC : Balans
                     t.Rotate(new Vector3(0, -90, 0));
                     rotacja = false;
                 }
-                if (t.position.x >= kolejnaZemienna)
+                if (t.position.x >= cel)
                 {
                     t.position += new Vector3(-1, 0, 0) * 10 * Time.deltaTime;
                     if (t.position.z >= pz + 0.5f)
@@ -83,7 +83,7 @@ public class NPC : Balans
                 }
                 else
                 {
-                    px = kolejnaZemienna;
+                    px = cel;
                     kroki++;
                     rotacja = true;
                 }
@@ -93,14 +93,14 @@ public class NPC : Balans
         {
             // The direction is chosen by comparing with the stored corner, not the current
             // position.
-            if (kolejnaZemienna > pz)
+            if (cel > pz)
             {
                 if (rotacja)
                 {
                     t.rotation = aa.transform.rotation;
                     rotacja = false;
                 }
-                if (t.position.z <= kolejnaZemienna)
+                if (t.position.z <= cel)
                 {
                     t.position += new Vector3(0, 0, 1) * 10 * Time.deltaTime;
                     if (t.position.x >= px + 0.5f)
@@ -114,7 +114,7 @@ public class NPC : Balans
                 }
                 else
                 {
-                    pz = kolejnaZemienna;
+                    pz = cel;
                     kroki++;
                     rotacja = true;
                 }
@@ -127,7 +127,7 @@ public class NPC : Balans
                     t.Rotate(new Vector3(0, 180, 0));
                     rotacja = false;
                 }
-                if (t.position.z >= kolejnaZemienna)
+                if (t.position.z >= cel)
                 {
                     t.position += new Vector3(0, 0, -1) * 10 * Time.deltaTime;
                     if (t.position.x >= px + 0.5f)
@@ -141,7 +141,7 @@ public class NPC : Balans
                 }
                 else
                 {
-                    pz = kolejnaZemienna;
+                    pz = cel;
                     kroki++;
                     rotacja = true;
                 }

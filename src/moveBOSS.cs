@@ -25,9 +25,9 @@ public class moveBOSS : NPC
     /// Side 1 checks Comp1/Comp3, side 2 checks Comp2/Comp4. Playing at one's own desk costs 10,
     /// any other catch 15; each player is caught at most once until the flags reset.
     /// </summary>
-    private void wykryj(int n1)
+    private void wykryj(int strona)
     {
-        if (n1 == 1)
+        if (strona == 1)
         {
             if (!przylapany1)
             {
@@ -115,7 +115,7 @@ public class moveBOSS : NPC
                 }
             }
         }
-        else if (n1 == 2)
+        else if (strona == 2)
         {
             // As on side 1, the catch flag is set only inside a distance match.
             if (!przylapany2)
@@ -233,13 +233,13 @@ public class moveBOSS : NPC
     {
         // Waits 10 s idle at the start of each loop before walking; the timer is reset in the
         // final else.
-        if (!T && kroki == 1)
+        if (!czyOdczekano && kroki == 1)
         {
             idzie = false;
             czas1 += Time.deltaTime;
             if (czas1 >= oczekiwanieBOSSA)
             {
-                T = true;
+                czyOdczekano = true;
             } 
         }
         else
@@ -478,7 +478,7 @@ public class moveBOSS : NPC
             {
                // Any step past 21 restarts the loop with the initial wait.
                kroki = 1;
-                 T = false;
+                 czyOdczekano = false;
             idzie = false;
             czas1 = 0f;
             }

@@ -61,14 +61,14 @@ public class moveS : NPC
     }
     void Update()
     {
-        // Step 1 has two phases. First it idles until 20 s elapse with T false, then it opens
-        // doors for 0.3 s with T true.
-        if (T==false && kroki == 1)
+        // Step 1 has two phases. First it idles until 20 s elapse with czyOdczekano false, then it
+        // opens doors for 0.3 s with czyOdczekano true.
+        if (czyOdczekano==false && kroki == 1)
         {
             czas1 += Time.deltaTime;
             if (czas1 >= czasDoSPRZATACZKI)
             {
-                T = true;
+                czyOdczekano = true;
                 winda1 = true;
                 czas1 = 0;
             }
@@ -346,7 +346,7 @@ public class moveS : NPC
             przyKompie = false;
             czas1 = 0;
             kroki = 1;
-            T = false;
+            czyOdczekano = false;
         }
     }
 }

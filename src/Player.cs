@@ -46,7 +46,7 @@ public class Player : Balans
 
     private bool AktywnyPasek = false;
     private bool AktywacjaObcegoPaska = false;
-    private Player x;
+    private Player rywal;
     public float timerW;
     private Color BarColor = Color.white;
 
@@ -294,7 +294,7 @@ public class Player : Balans
     private void DBug(ref Player Px)
     {
             // Remembered so that stopping work can clear the rival's bar flag.
-            x = Px;
+            rywal = Px;
         
         if (Vector3.Distance(Px.Comp.transform.position, Px.Gracz.transform.position) > dystansAktywnosci)
         {
@@ -327,7 +327,7 @@ public class Player : Balans
     /// </summary>
     private void KKodu(ref Player Px)
     {
-        x = Px;
+        rywal = Px;
 
         
 
@@ -453,7 +453,7 @@ public class Player : Balans
             if (AktywacjaObcegoPaska == true)
             {
                 AktywacjaObcegoPaska = false;
-                x.AktywnyPasek = false;
+                rywal.AktywnyPasek = false;
             }
         }
     }
